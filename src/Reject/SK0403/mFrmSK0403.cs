@@ -3,7 +3,6 @@ using NnsTextBox;
 using cntHaedPanel;
 using cntFkeyPanel86;
 using cntHaedPanel86;
-using ActiveReports.Viewer;
 using ActiveReports.PdfExport;
 using System;
 using System.Windows.Forms;
@@ -18,6 +17,170 @@ namespace SK0403
 	[Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
 	public partial class mFrmSK0403 : System.Windows.Forms.Form
 	{
+		// 項目番号 (メッセージ番号にも使う)
+		const int C_商品 = 10;
+		const int C_レジ番号 = 15;
+		const int C_特売 = 21;
+		const int C_委託 = 22;
+		const int C_移動先店舗 = 23;
+		const int C_伝票日付 = 25;
+		const int C_入荷日付 = 26;
+		const int C_発注日付 = 27;
+		const int C_ダミー2 = 29;
+		// テーブル番号
+		const int C_仕入_T = 2;
+		const int C_移動_T = 3;
+		// 入力項目数 (From/To)
+		const int mintMax_項目 = 60;
+
+		decimal mdecRec_Cnt;
+		decimal mdecRec_Cnt_M;
+		decimal mdecRec_Cnt_T;
+		bool[] Fkey = new bool[14];
+		bool[] mbln有効 = { true };  // [0] 担当者未確定
+		bool mblnERR_On;
+		bool mblnChk_Cancel;
+		bool mblnFButton_On;
+		NnsTextBox.NnsTextBox mTxtBox;
+
+		private void mFrmSK0403_Load(object sender, EventArgs e)
+		{
+			CntHP.mcntHP_NAME[0] = ModSK0403_Main.gHeaderTitle;
+			CntHP.mcntHP_NAME[1] = ModSK0403_Main.gstrPGMID;
+			CntHP.mcntHP_Disp();
+			Fkey[13] = true;
+			subHome_Key_Down(0);
+		}
+
+		private void CntHP_cntHP_TANTO_Enter(object sender, EventArgs e)
+		{
+			subTANTO_Get(true);
+		}
+
+		private void CntFP_cntFkey_Click(int intI)
+		{
+			mblnFButton_On = true;
+			switch (intI)
+			{
+				case 3:
+					// 取消
+					foreach (Control c in Controls)
+					{
+						if (c is NnsTextBox.NnsTextBox)
+						{
+							c.Text = "";
+						}
+					}
+					subHome_Key_Down(0);
+					break;
+				case 7:
+					// ＰＤＦ
+					if (fcGet_Exec() && subPDFFile_Out() == (int) cls共通処理.ENU_FP_PError.ePe_正常終了)
+					{
+						rptSK0403 rpt = new rptSK0403();
+						rpt.DataSource = ModSK0403_Main.gDBTableM;
+						rpt.Run();
+						new PdfExport().Export(rpt.Document, ModSK0403_Main.gobjCommDB.mstrCSV_Write_File_Name);
+					}
+					break;
+				case 8:
+					// ＣＳＶ
+					if (fcGet_Exec())
+					{
+						subＣＳＶ書出処理();
+					}
+					break;
+				case 13:
+					// 終了
+					this.Close();
+					break;
+			}
+			mblnFButton_On = false;
+		}
+
+		// 担当者入力へ戻る
+		void subHome_Key_Down(int intI)
+		{
+			mbln有効[intI] = true;
+			subChangeState(0);
+			CntHP.mcntHP_Focus();
+		}
+
+		void sub画面項目セット処理()
+		{
+			mbln有効[0] = false;
+			subChangeState(1);
+			mTxtBox = txt日付From;
+			mTxtBox.Focus();
+		}
+
+		void subFkey_Function()
+		{
+			Fkey.CopyTo(CntFP.mcntFPblnFkey, 0);
+			CntFP.cntsubFP_Disp((int) cls共通処理.ENU_FP_PMODE.ePm_Fkey);
+		}
+
+		// 表示項目の入力 → gPara基本[項目] (Tag 2k-1:From 2k:To)
+		void sub検索条件設定()
+		{
+			foreach (Control c in Controls)
+			{
+				if (c is NnsTextBox.NnsTextBox && c.Visible)
+				{
+					int intTag = Conversions.ToInteger(c.Tag);
+					if (intTag % 2 == 1)
+					{
+						ModSK0403_Main.gPara基本[(intTag + 1) / 2].strFrom = c.Text;
+					}
+					else
+					{
+						ModSK0403_Main.gPara基本[intTag / 2].strTo = c.Text;
+					}
+				}
+			}
+		}
+
+		private void txt伝票番号From_KeyDown(object sender, KeyEventArgs e)
+		{
+			if (e.KeyCode == Keys.Enter)
+			{
+				this.SelectNextControl(txt伝票番号From, true, true, false, false);
+			}
+		}
+
+		private void txt伝票番号From_LostFocus(object sender, EventArgs e)
+		{
+			if (txt伝票番号From.NnsExitCheck && txt伝票番号To.Text == "")
+			{
+				txt伝票番号To.Text = txt伝票番号From.Text;
+			}
+		}
+
+		private void lbl特売_MouseClick(object sender, MouseEventArgs e)
+		{
+			txt特売From.Focus();
+		}
+
+		private void lbl移動先店舗_MouseClick(object sender, MouseEventArgs e)
+		{
+			txt移動先店舗From.Focus();
+		}
+
+		private void lbl年月_MouseClick(object sender, MouseEventArgs e)
+		{
+			txt年月From.Focus();
+		}
+
+		private void lbl伝票日付_MouseClick(object sender, MouseEventArgs e)
+		{
+			txt伝票日付From.Focus();
+		}
+
+		private void lbl入荷日付_MouseClick(object sender, MouseEventArgs e)
+		{
+			txt入荷日付From.Focus();
+		}
+
 			int subPDFFile_Out()
 			{
 				string strRetFileName;
