@@ -45,11 +45,16 @@ namespace SK0403.Tests
 			error?.Throw();
 		}
 
-		// a key pressed in a control, as the control gets it
+		// an event of a control raised as the user's key or mouse raises it (On<strEvent>)
+		static void On(Control c, string strEvent, EventArgs e)
+		{
+			typeof(Control).GetMethod("On" + strEvent, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { e });
+			Application.DoEvents();
+		}
+
 		static void Key(Control c, Keys key)
 		{
-			typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { new KeyEventArgs(key) });
-			Application.DoEvents();
+			On(c, "KeyDown", new KeyEventArgs(key));
 		}
 
 		static NnsTextBox.NnsTextBox Box(mFrmSK0403 frm, int intTag)
@@ -183,7 +188,7 @@ namespace SK0403.Tests
 		}
 
 		[Fact]
-		public void Csv_CostColumnsOffAndNoData()
+		public void Csv_CostColumnsOffColourTextAndNoData()
 		{
 			Run(frm =>
 			{
@@ -252,12 +257,12 @@ namespace SK0403.Tests
 			{
 				Login(frm, "1");
 				frm.txt日付From.NnsExitCheck = true;
-				typeof(Control).GetMethod("OnMouseEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(FKey(frm, 8), new object[] { EventArgs.Empty });
+				On(FKey(frm, 8), "MouseEnter", EventArgs.Empty);
 				Assert.True(frm.txt日付From.NnsExitCheck);
-				typeof(Control).GetMethod("OnMouseEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(FKey(frm, 3), new object[] { EventArgs.Empty });
+				On(FKey(frm, 3), "MouseEnter", EventArgs.Empty);
 				Assert.False(frm.txt日付From.NnsExitCheck);
 				Assert.Single(frm.Controls.OfType<NnsTextBox.NnsTextBox>(), t => !t.NnsExitCheck);
-				typeof(Control).GetMethod("OnMouseLeave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(FKey(frm, 3), new object[] { EventArgs.Empty });
+				On(FKey(frm, 3), "MouseLeave", EventArgs.Empty);
 				Assert.All(frm.Controls.OfType<NnsTextBox.NnsTextBox>(), t => Assert.True(t.NnsExitCheck));
 			});
 		}
