@@ -12,7 +12,7 @@ namespace cntHaedPanel
 		Label mlblPGMID = new Label();
 		Label mlblDate = new Label();
 		Label mlblTANTO = new Label();
-		TextBox mtxtTANTO = new TextBox();
+		NnsTextBox.NnsTextBox mtxtTANTO = new NnsTextBox.NnsTextBox();  // digits only, as the condition boxes
 		Label mlblTANTO_NM = new Label();
 
 		public cntHaedPanel()
@@ -28,7 +28,6 @@ namespace cntHaedPanel
 			mtxtTANTO.MaxLength = 5;
 			mlblTANTO_NM.SetBounds(126, 32, 300, 20);
 			Controls.AddRange(new Control[] { mlblPGMID, mlblTitle, mlblDate, mlblTANTO, mtxtTANTO, mlblTANTO_NM });
-			mtxtTANTO.KeyPress += (s, e) => e.Handled = !char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar);
 			mtxtTANTO.KeyDown += (s, e) =>
 			{
 				if (e.KeyCode == Keys.Enter && mtxtTANTO.Text != "")
