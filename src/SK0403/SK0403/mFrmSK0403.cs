@@ -205,45 +205,37 @@ namespace SK0403
 				intErrID = ModSK0403_Main.gobjCommDB.mintCSV_Write_Status;
 				if (intErrID == (int) cls共通処理.ENU_FP_PError.ePe_正常終了)
 				{
-					clsCommDB.mclsCommDB ret = ModSK0403_Main.gobjCommDB;
-					if (ret.FncGET_MSG(C_ダミー2, C_ダミー2) == true)
+					if (ModSK0403_Main.gobjCommDB.FncGET_MSG(C_ダミー2, C_ダミー2) == true)
 					{
-						CntFP.mcntFPstrMsg = ret.mstrMsg_1;
+						CntFP.mcntFPstrMsg = ModSK0403_Main.gobjCommDB.mstrMsg_1;
 					}
-					ret = null;
 					CntFP.cntsubFP_Disp((int) cls共通処理.ENU_FP_PMODE.ePm_Write_After);
 				}
 
 				//ﾌｧｲﾙ重複でキャンセル(OK:0)
 				else if (intErrID == (int) cls共通処理.ENU_FP_PError.ePe_重複ｷｬﾝｾﾙ)
 				{
-					clsCommDB.mclsCommDB ret_2 = ModSK0403_Main.gobjCommDB;
-					if (ret_2.FncGET_MSG(C_特売, C_特売) == true)
+					if (ModSK0403_Main.gobjCommDB.FncGET_MSG(C_特売, C_特売) == true)
 					{
-						CntFP.mcntFPstrMsg = ret_2.mstrMsg_1;
+						CntFP.mcntFPstrMsg = ModSK0403_Main.gobjCommDB.mstrMsg_1;
 					}
 					CntFP.cntsubFP_Disp((int) cls共通処理.ENU_FP_PMODE.ePm_Write_After);
-					ret_2 = null;
 				}
 				else if (intErrID == (int) cls共通処理.ENU_FP_PError.eｐe_禁止文字ｴﾗｰ)
 				{
-					clsCommDB.mclsCommDB ret_3 = ModSK0403_Main.gobjCommDB;
-					if (ret_3.FncGET_MSG(C_移動先店舗, C_移動先店舗) == true)
+					if (ModSK0403_Main.gobjCommDB.FncGET_MSG(C_移動先店舗, C_移動先店舗) == true)
 					{
-						CntFP.mcntFPstrMsg = ret_3.mstrMsg_1;
+						CntFP.mcntFPstrMsg = ModSK0403_Main.gobjCommDB.mstrMsg_1;
 					}
 					CntFP.cntsubFP_Disp((int) cls共通処理.ENU_FP_PMODE.ePm_Write_After);
-					ret_3 = null;
 				}
 				else
 				{
-					clsCommDB.mclsCommDB ret_4 = ModSK0403_Main.gobjCommDB;
-					if (ret_4.FncGET_MSG(20, 20) == true)
+					if (ModSK0403_Main.gobjCommDB.FncGET_MSG(20, 20) == true)
 					{
-						CntFP.mcntFPstrMsg = ret_4.mstrMsg_1;
+						CntFP.mcntFPstrMsg = ModSK0403_Main.gobjCommDB.mstrMsg_1;
 					}
 					CntFP.cntsubFP_Disp((int) cls共通処理.ENU_FP_PMODE.ePm_Write_After);
-					ret_4 = null;
 				}
 				return intErrID;
 			}
@@ -316,12 +308,10 @@ namespace SK0403
 					if (mdecRec_Cnt_M == 0)
 					{
 						// 処理データ無し
-						clsCommDB.mclsCommDB ret = ModSK0403_Main.gobjCommDB;
-						if (ret.FncGET_MSG(C_レジ番号, C_レジ番号) == true)
+						if (ModSK0403_Main.gobjCommDB.FncGET_MSG(C_レジ番号, C_レジ番号) == true)
 						{
-							Interaction.MsgBox(ret.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, (object) null);
+							Interaction.MsgBox(ModSK0403_Main.gobjCommDB.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, (object) null);
 						}
-						ret = null;
 						mTxtBox.Focus();
 						return false;
 					}
@@ -416,12 +406,10 @@ namespace SK0403
 							}
 							else
 							{
-								clsCommDB.mclsCommDB ret = ModSK0403_Main.gobjCommDB;
-								if (ret.FncGET_MSG(31, 31))
+								if (ModSK0403_Main.gobjCommDB.FncGET_MSG(31, 31))
 								{
-									Interaction.MsgBox(ret.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, (object) null);
+									Interaction.MsgBox(ModSK0403_Main.gobjCommDB.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, (object) null);
 								}
-								ret = null;
 								mblnERR_On = true;
 								subHome_Key_Down(0);
 							}
@@ -429,12 +417,10 @@ namespace SK0403
 					}
 					else
 					{
-						clsCommDB.mclsCommDB ret = ModSK0403_Main.gobjCommDB;
-						if (ret.FncGET_MSG(87, 87))
+						if (ModSK0403_Main.gobjCommDB.FncGET_MSG(87, 87))
 						{
-							CntHP.mcntHP_NAME[9] = ret.mstrMsg_1;
+							CntHP.mcntHP_NAME[9] = ModSK0403_Main.gobjCommDB.mstrMsg_1;
 						}
-						ret = null;
 						mblnERR_On = true;
 						subHome_Key_Down(0);
 					}
@@ -462,12 +448,10 @@ namespace SK0403
 				int intErrID;
 
 				//クリア処理
-				clsCommDB.mclsCommDB ret = ModSK0403_Main.gobjCommDB;
-				if (ret.FncGET_MSG(C_入荷日付, C_入荷日付) == true)
+				if (ModSK0403_Main.gobjCommDB.FncGET_MSG(C_入荷日付, C_入荷日付) == true)
 				{
-					CntFP.mcntFPstrMsg = ret.mstrMsg_1;
+					CntFP.mcntFPstrMsg = ModSK0403_Main.gobjCommDB.mstrMsg_1;
 				}
-				ret = null;
 				CntFP.cntsubFP_Disp((int) cls共通処理.ENU_FP_PMODE.ePm_Write_After);
 
 				// CSVﾀｲﾄﾙ設定
@@ -500,12 +484,10 @@ namespace SK0403
 					{
 						if (fncCSV_Write_Item())
 						{
-							clsCommDB.mclsCommDB ret_1 = ModSK0403_Main.gobjCommDB;
-							if (ret_1.FncGET_MSG(C_発注日付, C_発注日付) == true)
+							if (ModSK0403_Main.gobjCommDB.FncGET_MSG(C_発注日付, C_発注日付) == true)
 							{
-								CntFP.mcntFPstrMsg = ret_1.mstrMsg_1;
+								CntFP.mcntFPstrMsg = ModSK0403_Main.gobjCommDB.mstrMsg_1;
 							}
-							ret_1 = null;
 							CntFP.cntsubFP_Disp((int) cls共通処理.ENU_FP_PMODE.ePm_Write_After);
 							ModSK0403_Main.gstrIniCSV_WRITE_PATHLast = ModSK0403_Main.gobjCommDB.mstrCSV_Write_Path;
 						}
@@ -515,34 +497,28 @@ namespace SK0403
 				//ﾌｧｲﾙ重複でキャンセル(OK:0)
 				else if (intErrID == (int) cls共通処理.ENU_FP_PError.ePe_重複ｷｬﾝｾﾙ)
 				{
-					clsCommDB.mclsCommDB ret_2 = ModSK0403_Main.gobjCommDB;
-					if (ret_2.FncGET_MSG(C_特売, C_特売) == true)
+					if (ModSK0403_Main.gobjCommDB.FncGET_MSG(C_特売, C_特売) == true)
 					{
-						CntFP.mcntFPstrMsg = ret_2.mstrMsg_1;
+						CntFP.mcntFPstrMsg = ModSK0403_Main.gobjCommDB.mstrMsg_1;
 					}
 					CntFP.cntsubFP_Disp((int) cls共通処理.ENU_FP_PMODE.ePm_Write_After);
-					ret_2 = null;
 				}
 				else if (intErrID == (int) cls共通処理.ENU_FP_PError.eｐe_禁止文字ｴﾗｰ)
 				{
-					clsCommDB.mclsCommDB ret_3 = ModSK0403_Main.gobjCommDB;
-					if (ret_3.FncGET_MSG(C_委託, C_委託) == true)
+					if (ModSK0403_Main.gobjCommDB.FncGET_MSG(C_委託, C_委託) == true)
 					{
-						CntFP.mcntFPstrMsg = ret_3.mstrMsg_1;
+						CntFP.mcntFPstrMsg = ModSK0403_Main.gobjCommDB.mstrMsg_1;
 					}
 					CntFP.cntsubFP_Disp((int) cls共通処理.ENU_FP_PMODE.ePm_Write_After);
-					ret_3 = null;
 
 				}
 				else
 				{
-					clsCommDB.mclsCommDB ret_4 = ModSK0403_Main.gobjCommDB;
-					if (ret_4.FncGET_MSG(20, 20) == true)
+					if (ModSK0403_Main.gobjCommDB.FncGET_MSG(20, 20) == true)
 					{
-						CntFP.mcntFPstrMsg = ret_4.mstrMsg_1;
+						CntFP.mcntFPstrMsg = ModSK0403_Main.gobjCommDB.mstrMsg_1;
 					}
 					CntFP.cntsubFP_Disp((int) cls共通処理.ENU_FP_PMODE.ePm_Write_After);
-					ret_4 = null;
 
 				}
 			}
@@ -570,12 +546,10 @@ namespace SK0403
 				else
 				{
 					// 出力ｴﾗｰ
-					clsCommDB.mclsCommDB ret = ModSK0403_Main.gobjCommDB;
-					if (ret.FncGET_MSG(20, 20) == true)
+					if (ModSK0403_Main.gobjCommDB.FncGET_MSG(20, 20) == true)
 					{
-						Interaction.MsgBox(ret.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, (object) null);
+						Interaction.MsgBox(ModSK0403_Main.gobjCommDB.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, (object) null);
 					}
-					ret = null;
 					fncCSV_Write_HeadRet = false;
 				}
 
@@ -604,12 +578,10 @@ namespace SK0403
 				else
 				{
 					// 出力ｴﾗｰ
-					clsCommDB.mclsCommDB ret = ModSK0403_Main.gobjCommDB;
-					if (ret.FncGET_MSG(20, 20) == true)
+					if (ModSK0403_Main.gobjCommDB.FncGET_MSG(20, 20) == true)
 					{
-						Interaction.MsgBox(ret.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, (object) null);
+						Interaction.MsgBox(ModSK0403_Main.gobjCommDB.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, (object) null);
 					}
-					ret = null;
 					fncCSV_Write_TitleRet = false;
 				}
 
@@ -653,12 +625,10 @@ namespace SK0403
 
 					if (ro == null)
 					{
-						clsCommDB.mclsCommDB ret = ModSK0403_Main.gobjCommDB;
-						if (ret.FncGET_MSG(87, 87) == true)
+						if (ModSK0403_Main.gobjCommDB.FncGET_MSG(87, 87) == true)
 						{
-							strOut = strOut + ret.mstrMsg_1 + ",";
+							strOut = strOut + ModSK0403_Main.gobjCommDB.mstrMsg_1 + ",";
 						}
-						ret = null;
 					}
 					else
 					{
@@ -695,12 +665,10 @@ namespace SK0403
 						ro = ModSK0403_Main.gdtbBumon.Rows.Find(keyobj_1);
 						if (ro == null)
 						{
-							clsCommDB.mclsCommDB ret = ModSK0403_Main.gobjCommDB;
-							if (ret.FncGET_MSG(87, 87) == true)
+							if (ModSK0403_Main.gobjCommDB.FncGET_MSG(87, 87) == true)
 							{
-								strOut = strOut + ret.mstrMsg_1 + ",";
+								strOut = strOut + ModSK0403_Main.gobjCommDB.mstrMsg_1 + ",";
 							}
-							ret = null;
 						}
 						else
 						{
@@ -751,12 +719,10 @@ namespace SK0403
 						}
 						else
 						{
-							clsCommDB.mclsCommDB ret = ModSK0403_Main.gobjCommDB;
-							if (ret.FncGET_MSG(87, 87) == true)
+							if (ModSK0403_Main.gobjCommDB.FncGET_MSG(87, 87) == true)
 							{
-								strOut = strOut + ret.mstrMsg_1 + ",";
+								strOut = strOut + ModSK0403_Main.gobjCommDB.mstrMsg_1 + ",";
 							}
-							ret = null;
 						}
 
 						strOut = strOut + r["HINBAN"].ToString() + ",";
@@ -799,12 +765,10 @@ namespace SK0403
 					else
 					{
 						// 出力ｴﾗｰ
-						clsCommDB.mclsCommDB ret = ModSK0403_Main.gobjCommDB;
-						if (ret.FncGET_MSG(20, 20) == true)
+						if (ModSK0403_Main.gobjCommDB.FncGET_MSG(20, 20) == true)
 						{
-							Interaction.MsgBox(ret.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, (object) null);
+							Interaction.MsgBox(ModSK0403_Main.gobjCommDB.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, (object) null);
 						}
-						ret = null;
 						fncCSV_Write_ItemRet = false;
 						break;
 					}
