@@ -183,7 +183,6 @@ namespace SK0403
 
 			int subPDFFile_Out()
 			{
-				string strRetFileName;
 				int intErrID;
 
 				// PDFﾀｲﾄﾙ設定
@@ -199,7 +198,6 @@ namespace SK0403
 
 				//ﾌｧｲﾙ取得
 				ModSK0403_Main.gobjCommDB.pfcCSV_Write_Main();
-				strRetFileName = ModSK0403_Main.gobjCommDB.mstrCSV_Write_File_Name;
 
 				//エラーチェック
 				intErrID = ModSK0403_Main.gobjCommDB.mintCSV_Write_Status;
@@ -444,7 +442,6 @@ namespace SK0403
 
 			void subＣＳＶ書出処理()
 			{
-				string strRetFileName;
 				int intErrID;
 
 				//クリア処理
@@ -474,7 +471,6 @@ namespace SK0403
 
 				//ﾌｧｲﾙ取得
 				ModSK0403_Main.gobjCommDB.pfcCSV_Write_Main();
-				strRetFileName = ModSK0403_Main.gobjCommDB.mstrCSV_Write_File_Name;
 
 				//エラーチェック
 				intErrID = ModSK0403_Main.gobjCommDB.mintCSV_Write_Status;
@@ -592,14 +588,11 @@ namespace SK0403
 			{
 				bool fncCSV_Write_ItemRet = default(bool);
 
-				DataRow r;
 				DataRow ro = null;
 				string strOut = null;
 
 				bool blnRetCode = false; //リターンコード
 				int mlngProg_Count;
-				object[] keyobj = new object[1];
-				object[] keyobj_1 = new object[1];
 
 				//ﾌﾟﾛｸﾞﾚｽﾊﾞｰ
 				CntFP.mcntFPintPbar[0] = ModSK0403_Main.gDBTableM.Rows.Count;
@@ -608,20 +601,17 @@ namespace SK0403
 
 				//明細数ﾙｰﾌﾟ
 				fncCSV_Write_ItemRet = true;
-				foreach (DataRow currentR in ModSK0403_Main.gDBTableM.Rows)
+				foreach (DataRow r in ModSK0403_Main.gDBTableM.Rows)
 				{
 					mlngProg_Count = mlngProg_Count + 1;
 					CntFP.mcntFPintPbar[1] = mlngProg_Count;
 					CntFP.cntsubFP_Disp((int)cls共通処理.ENU_FP_PMODE.ePm_Write_ing);
 
-					//行ﾃﾞｰﾀ取得
-				r = currentR;
 					//出力行編集
 
 					//店舗
 					strOut = r["TENPO"].ToString() + ",";
-					keyobj[0] = Conversions.ToInteger(r["TENPO"]);
-					ro = ModSK0403_Main.gdtbTenpo.Rows.Find(keyobj);
+					ro = ModSK0403_Main.gdtbTenpo.Rows.Find(Conversions.ToInteger(r["TENPO"]));
 
 					if (ro == null)
 					{
@@ -661,8 +651,7 @@ namespace SK0403
 						strOut = strOut + r["ABUMON"].ToString() + ",";
 						strOut = strOut + ",";
 
-						keyobj_1[0] = Conversions.ToInteger(r["BUMON"]);
-						ro = ModSK0403_Main.gdtbBumon.Rows.Find(keyobj_1);
+						ro = ModSK0403_Main.gdtbBumon.Rows.Find(Conversions.ToInteger(r["BUMON"]));
 						if (ro == null)
 						{
 							if (ModSK0403_Main.gobjCommDB.FncGET_MSG(87, 87) == true)
@@ -707,7 +696,6 @@ namespace SK0403
 						//商品名
 						ModSK0403_Main.gobjSyohn.mudtSYOHN = new clsSYOHN.mclsSYOHN.Data[1]; //要素
 
-						clsSYOHN.mclsSYOHN w_clsSyohn = ModSK0403_Main.gobjSyohn;
 						ModSK0403_Main.gobjSyohn.mudtSYOHN[0].mintKAISYA = ModSK0403_Main.gintIni会社;
 						ModSK0403_Main.gobjSyohn.mudtSYOHN[0].mintTENPO = Convert.ToInt32(r["TENPO"]);
 						ModSK0403_Main.gobjSyohn.mudtSYOHN[0].mlngCD = Conversions.ToLong(r["JAN"]);
@@ -715,7 +703,7 @@ namespace SK0403
 						blnRetCode = ModSK0403_Main.gobjSyohn.fnc商品_get();
 						if (blnRetCode == true)
 						{
-							strOut = strOut + w_clsSyohn.mudtSYOHN[0].mstrNM + ","; // 商品名
+							strOut = strOut + ModSK0403_Main.gobjSyohn.mudtSYOHN[0].mstrNM + ","; // 商品名
 						}
 						else
 						{
