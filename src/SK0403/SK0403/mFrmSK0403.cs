@@ -259,7 +259,7 @@ namespace SK0403
 				objFrm.gblnFrmDisp = true;
 				objFrm.gblnSort = false;
 
-				for (intI = 1; intI <= (int) (System.Math.Round(mintMax_項目 / 2.0)); intI++)
+				for (intI = 1; intI <= mintMax_項目 / 2; intI++)
 				{
 					ModSK0403_Main.gPara基本[intI].intOrderBy = ModSK0403_Main.gudt項目Data[intI].mintOrder;
 				}
@@ -296,8 +296,8 @@ namespace SK0403
 				objFrm.gobjCommDB.mbln起動終了No_Log = true;
 				objFrm.ShowDialog();
 				ModSK0403_Main.gDBTableM = objFrm.gdtbOutTableM;
-				mdecRec_Cnt_M = (decimal) Convert.ToDouble(objFrm.gintRowCoM);
-				mdecRec_Cnt = (decimal) (Convert.ToDouble(objFrm.gintRowCoM) + Convert.ToDouble(objFrm.gintRowCoT));
+				mdecRec_Cnt_M = objFrm.gintRowCoM;
+				mdecRec_Cnt = objFrm.gintRowCoM + objFrm.gintRowCoT;
 				objFrm = null;
 				sub印刷ﾃﾞｰﾀ編集処理();
 				this.Refresh();
@@ -308,7 +308,7 @@ namespace SK0403
 						// 処理データ無し
 						if (ModSK0403_Main.gobjCommDB.FncGET_MSG(C_レジ番号, C_レジ番号) == true)
 						{
-							Interaction.MsgBox(ModSK0403_Main.gobjCommDB.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, (object) null);
+							Interaction.MsgBox(ModSK0403_Main.gobjCommDB.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, null);
 						}
 						mTxtBox.Focus();
 						return false;
@@ -406,7 +406,7 @@ namespace SK0403
 							{
 								if (ModSK0403_Main.gobjCommDB.FncGET_MSG(31, 31))
 								{
-									Interaction.MsgBox(ModSK0403_Main.gobjCommDB.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, (object) null);
+									Interaction.MsgBox(ModSK0403_Main.gobjCommDB.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, null);
 								}
 								mblnERR_On = true;
 								subHome_Key_Down(0);
@@ -544,7 +544,7 @@ namespace SK0403
 					// 出力ｴﾗｰ
 					if (ModSK0403_Main.gobjCommDB.FncGET_MSG(20, 20) == true)
 					{
-						Interaction.MsgBox(ModSK0403_Main.gobjCommDB.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, (object) null);
+						Interaction.MsgBox(ModSK0403_Main.gobjCommDB.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, null);
 					}
 					fncCSV_Write_HeadRet = false;
 				}
@@ -576,7 +576,7 @@ namespace SK0403
 					// 出力ｴﾗｰ
 					if (ModSK0403_Main.gobjCommDB.FncGET_MSG(20, 20) == true)
 					{
-						Interaction.MsgBox(ModSK0403_Main.gobjCommDB.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, (object) null);
+						Interaction.MsgBox(ModSK0403_Main.gobjCommDB.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, null);
 					}
 					fncCSV_Write_TitleRet = false;
 				}
@@ -683,7 +683,7 @@ namespace SK0403
 							strOut = strOut + Conversions.ToString(r["SSIZE"]) + ",";
 						}
 
-						strOut = strOut + ModSK0403_Main.gfncその他名取得(3, Conversions.ToLong(r["KISETU"])).ToString() + ",";
+						strOut = strOut + ModSK0403_Main.gfncその他名取得(3, Conversions.ToLong(r["KISETU"])) + ",";
 					}
 					else
 					{
@@ -732,7 +732,7 @@ namespace SK0403
 							strOut = strOut + Conversions.ToString(r["SSIZE"]) + ",";
 						}
 
-						strOut = strOut + ModSK0403_Main.gfncその他名取得(3, Conversions.ToLong(r["KISETU"])).ToString() + ",";
+						strOut = strOut + ModSK0403_Main.gfncその他名取得(3, Conversions.ToLong(r["KISETU"])) + ",";
 					}
 					// 数量
 
@@ -755,7 +755,7 @@ namespace SK0403
 						// 出力ｴﾗｰ
 						if (ModSK0403_Main.gobjCommDB.FncGET_MSG(20, 20) == true)
 						{
-							Interaction.MsgBox(ModSK0403_Main.gobjCommDB.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, (object) null);
+							Interaction.MsgBox(ModSK0403_Main.gobjCommDB.mstrMsg_1, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, null);
 						}
 						fncCSV_Write_ItemRet = false;
 						break;
