@@ -592,19 +592,19 @@ namespace SK0403
 				string strOut = null;
 
 				bool blnRetCode = false; //リターンコード
-				int mlngProg_Count;
+				int intProg_Count;
 
 				//ﾌﾟﾛｸﾞﾚｽﾊﾞｰ
 				CntFP.mcntFPintPbar[0] = ModSK0403_Main.gDBTableM.Rows.Count;
-				mlngProg_Count = 0;
-				CntFP.mcntFPintPbar[1] = mlngProg_Count;
+				intProg_Count = 0;
+				CntFP.mcntFPintPbar[1] = intProg_Count;
 
 				//明細数ﾙｰﾌﾟ
 				fncCSV_Write_ItemRet = true;
 				foreach (DataRow r in ModSK0403_Main.gDBTableM.Rows)
 				{
-					mlngProg_Count = mlngProg_Count + 1;
-					CntFP.mcntFPintPbar[1] = mlngProg_Count;
+					intProg_Count = intProg_Count + 1;
+					CntFP.mcntFPintPbar[1] = intProg_Count;
 					CntFP.cntsubFP_Disp((int)cls共通処理.ENU_FP_PMODE.ePm_Write_ing);
 
 					//出力行編集
